@@ -137,6 +137,7 @@ public static class Program
 
 		GameObject player = new GameObject("Player") { tag = "Player" };
 		player.AddComponent<PlayerScript>();
+		player.AddComponent<FireScript>();
 		GameObject gun = new GameObject("M24_Gun");
 		gun.transform.parent = player.transform;
 		gun.AddComponent<AudioSource>();

@@ -53,6 +53,11 @@ public class PauseButtonsScript : MonoBehaviour {
             showads();
             Application.LoadLevel("MainMenu");
         }
+        if(buttonName == "Pause button")// this has to match EasyButton's inspector Name field
+        {
+            controller.isPaused = true;
+            Time.timeScale = 0;
+        }
         if(buttonName == "PauseResume button")// this has to match EasyButton's inspector Name field
         {
             showads();

@@ -63,6 +63,8 @@ namespace UnityEngine
 		public static GameObject Find(string name) { return Engine.scene.FirstOrDefault(g => g.activeSelf && g.name == name); }
 
 		public static GameObject FindGameObjectWithTag(string tag) { return Engine.scene.FirstOrDefault(g => g.activeSelf && g.tag == tag); }
+
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.scene.Where(g => g.activeSelf && g.tag == tag).ToArray(); }
 	}
 
 	public class Component : Object
@@ -161,6 +163,8 @@ namespace UnityEngine
 		public bool playOnAwake = true;
 		bool playing;
 
+		public void Play() { PlayOneShot(clip); }
+
 		public void PlayOneShot(AudioClip clip)
 		{
 			if (enabled && gameObject.activeSelf) Console.WriteLine("Sound: " + clip.name);
@@ -171,7 +175,7 @@ namespace UnityEngine
 		{
 			if (!playOnAwake || clip == null || playing) return;
 			playing = true;
-			PlayOneShot(clip);
+			Play();
 		}
 
 		void OnDisable() { playing = false; }
@@ -214,7 +218,14 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+
+		public static float Distance(Vector3 a, Vector3 b)
+		{
+			Vector3 d = a - b;
+			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+		}
 
 		internal static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 	}

@@ -98,8 +98,9 @@ public static class Program
 		menu.AddComponent<AudioSource>().clip = new AudioClip { name = "music" };
 		script.playBtn = Button("Play Button");
 		script.shareBtn = Button("Share Button");
-		script.soundOnBtn = Button("Sound On Button");
-		script.soundOffBtn = Button("Sound Off Button");
+		// Each sound field holds the button shown in that state, which switches to the other.
+		script.soundOnBtn = Button("Sound Off Button");
+		script.soundOffBtn = Button("Sound On Button");
 		script.moreGamesBtn = Button("More Games Button");
 		script.rateUsBtn = Button("RateUs Button");
 		script.exitYesBtn = Button("ExitYes button");

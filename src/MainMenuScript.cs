@@ -83,8 +83,8 @@ public class MainMenuScript : MonoBehaviour {
 		}else{
 			playBtn.SetActive(true);
 			shareBtn.SetActive(true);
-			soundOnBtn.SetActive(true);
-			soundOffBtn.SetActive(true);
+			soundOnBtn.SetActive(soundOn);
+			soundOffBtn.SetActive(!soundOn);
 			moreGamesBtn.SetActive(true);
 			rateUsBtn.SetActive(false);
 			exitYesBtn.SetActive(false);

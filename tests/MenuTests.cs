@@ -13,9 +13,11 @@ public class MenuTests : GameTest
 	public void Sound_buttons_save_the_choice_and_switch_the_music()
 	{
 		AudioSource music = GameObject.Find("MainMenu").GetComponent<AudioSource>();
+		Assert.Contains("buttons: Play Button, Share Button, Sound Off Button, More Games Button", Run("show"));
 		Run("press Sound Off Button");
 		Assert.Equal(2, PlayerPrefs.GetInt("Sound"));
 		Assert.False(music.enabled);
+		Assert.Contains("buttons: Play Button, Share Button, Sound On Button, More Games Button", Run("show"));
 		Assert.Contains("Sound: music", Run("press Sound On Button"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
 		Assert.True(music.enabled);

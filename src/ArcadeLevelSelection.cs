@@ -137,7 +137,7 @@ public class ArcadeLevelSelection : MonoBehaviour {
 				AdmobAd.Instance().LoadInterstitialAd(true);
 				
 				WHandlerImpl whandlerObj = new WHandlerImpl();
-				WPresage.AdToServe ("interstitial",(WPresageHandler)whandlerObj);
+				WPresage.AdToServe ("interstitial",whandlerObj);
 
 
 

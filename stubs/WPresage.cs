@@ -2,21 +2,18 @@
 // and answers the handler that no ad was found.
 using System;
 
-public interface WPresageHandler
-{
-	void OnAdNotFound();
-	void OnAdFound();
-	void OnAdClosed();
-}
-
 public static class WPresage
 {
-	// The scripts name the handler both ways; every IADHandler is a WPresageHandler, so both casts hold.
-	public interface IADHandler : WPresageHandler { }
+	public interface IADHandler
+	{
+		void OnAdNotFound();
+		void OnAdFound();
+		void OnAdClosed();
+	}
 
 	public static void Initialize() { }
 
-	public static void AdToServe(string type, WPresageHandler handler)
+	public static void AdToServe(string type, IADHandler handler)
 	{
 		Console.WriteLine("Presage: serve " + type + " (no ad here)");
 		handler.OnAdNotFound();

@@ -154,8 +154,8 @@ public class GameController : MonoBehaviour {
 			//if number of target is killed 
 			if(enemyKilled >= EnemyToKill){
 				// Unlocks the next level. For example, finishing level 3 sets Level4Arcade to 1.
-				int a=PlayerPrefs.GetInt("CurrentArcade")+1;
-				PlayerPrefs.SetInt("Level"+a+"Arcade",1);	
+				int nextLevel=PlayerPrefs.GetInt("CurrentArcade")+1;
+				PlayerPrefs.SetInt("Level"+nextLevel+"Arcade",1);	
 				
 				// This check passes every frame once the target is met, so a new pauseTime
 				// coroutine starts each frame during the delay. Each one sets the same end state.
@@ -174,8 +174,8 @@ public class GameController : MonoBehaviour {
 			if(timer.TotalSeconds >= timeElapsed){
 				
 				// In time trial, surviving until the round length runs out unlocks the next level.
-				int a=PlayerPrefs.GetInt("CurrentTimeTrial")+1;
-				PlayerPrefs.SetInt("Level"+a+"TimeTrial",1);
+				int nextLevel=PlayerPrefs.GetInt("CurrentTimeTrial")+1;
+				PlayerPrefs.SetInt("Level"+nextLevel+"TimeTrial",1);
 				endGame=true;
 				Time.timeScale = 0;
 			}

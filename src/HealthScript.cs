@@ -3,7 +3,7 @@ using UnityEngine;
 public class HealthScript : MonoBehaviour {
 	
 	GameObject player;
-	float tmp;
+	float barWidth;
 	// Use this for initialization
 	void Start () {
 		player=GameObject.FindGameObjectWithTag("Player");
@@ -13,8 +13,8 @@ public class HealthScript : MonoBehaviour {
 	void Update () {
 		print(player.GetComponent<PlayerScript>().health);
 		// Bar width follows health, so 100 health gives 0.35, the same as the fixed height.
-		tmp = player.GetComponent<PlayerScript>().health*0.0035f;
+		barWidth = player.GetComponent<PlayerScript>().health*0.0035f;
 		
-		gameObject.GetComponent<EasyButton>().Scale=new Vector2(tmp,0.35f);
+		gameObject.GetComponent<EasyButton>().Scale=new Vector2(barWidth,0.35f);
 	}
 }

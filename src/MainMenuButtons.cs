@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class MainMenuButtons : MonoBehaviour {
 	
-	MainMenuScript obj;
+	MainMenuScript menu;
 	
 	void OnEnable(){
 		EasyButton.On_ButtonDown += On_ButtonDown;
@@ -34,7 +34,7 @@ public class MainMenuButtons : MonoBehaviour {
 		// here.
 		Time.timeScale=1;
 		
-		obj=gameObject.GetComponent<MainMenuScript>();
+		menu=gameObject.GetComponent<MainMenuScript>();
 	}
 	
 	public void showads(){
@@ -69,11 +69,11 @@ public class MainMenuButtons : MonoBehaviour {
 		if(buttonName == "Sound On Button"){
 			// This only sets the flag. MainMenuScript.Update applies it and saves it to
 			// PlayerPrefs.
-			obj.soundOn=true;
+			menu.soundOn=true;
 		}
 		
 		if(buttonName == "Sound Off Button"){
-			obj.soundOn=false;
+			menu.soundOn=false;
 		}
 		
 		if(buttonName == "ExitYes button"){
@@ -82,7 +82,7 @@ public class MainMenuButtons : MonoBehaviour {
 		
 		if(buttonName == "ExitNo button"){
 			showads();
-			obj.sureToExit=false;
+			menu.sureToExit=false;
 		}
 		
 			
